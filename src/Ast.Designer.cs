@@ -120,7 +120,7 @@ namespace norvevik
         }
 
         #endregion
-        private System.Windows.Forms.DateTimePicker dateTimePicker1;
+        public System.Windows.Forms.DateTimePicker dateTimePicker1;
         private System.Windows.Forms.Button btnReLoad;
         private System.Windows.Forms.DataGridView grid;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;

@@ -302,6 +302,8 @@ namespace norvevik
                     }
                 }
             }
+            // Mono does not resize rows when cell values change, so fit them to the new text.
+            grid.AutoResizeRows();
 
             my.Close();
         }

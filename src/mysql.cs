@@ -61,6 +61,13 @@ namespace norvevik
             return cmd.ExecuteNonQuery();
         }
 
+        public int ExecuteNonQuery(string strCmd, params MySqlParameter[] par)
+        {
+            cmd = new MySqlCommand(strCmd, con);
+            cmd.Parameters.AddRange(par);
+            return cmd.ExecuteNonQuery();
+        }
+
         public void ExecuteNonQueryPar(string strCmd, byte[] pic)
         {
 
@@ -124,6 +131,15 @@ namespace norvevik
             return DS;
         }
 
+        public DataSet FillData(string strCmd, params MySqlParameter[] par)
+        {
+            DataSet DS = new DataSet();
+            MySqlDataAdapter MA = new MySqlDataAdapter(strCmd, con);
+            MA.SelectCommand.Parameters.AddRange(par);
+            MA.Fill(DS);
+            return DS;
+        }
+
         public string getSeq(string sql)
         {
 
@@ -147,6 +163,14 @@ namespace norvevik
             return cursor;
 
 
+        }
+
+        public string getSeq(string sql, params MySqlParameter[] par)
+        {
+            cmd = new MySqlCommand(sql, con);
+            cmd.Parameters.AddRange(par);
+            object cursor = cmd.ExecuteScalar();
+            return cursor == null ? "1" : cursor.ToString();
         }
 
         public class ini2
