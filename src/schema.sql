@@ -133,7 +133,7 @@ CREATE TABLE jin_list (l_mem int NOT NULL, l_ymd varchar(10) NOT NULL DEFAULT ''
 
 -- Board hours and slot length, and the SMS gateway's account (the stand-in in stubs/smsgateway).
 INSERT INTO config (smsserver, sms_time, sms_day, sms_msg, comptel, sms_id, sms_account, sms_pw)
-VALUES ('127.0.0.1:8766', '09:00', 1, '{Name}, your reservation is on {Date} at {Time}.', '02-000-0000', '1', 'clinic', 'secret');
+VALUES ('127.0.0.1:8766', '09:00', 1, '{Name}, your reservation is on {Date} at {Time}.', '02-000-0000', 'admin', 'admin', 'admin');
 
 -- The first login (ID admin, password admin); change it after the first start.
 INSERT INTO user (u_id, u_pw, u_name, u_set1, u_set2) VALUES ('admin', 'admin', 'Admin', 'on', 'on');

@@ -196,6 +196,9 @@ namespace norvevik.Biz
             }
             if (smsserver == null || smsserver == "")
                 MessageBox.Show("Please check SmsServerURL");
+            // The reminders go to the reservations sms_day days ahead from the start, not only
+            // after the hourly update in timer1_Tick.
+            dateTimePicker1.Value = DateTime.Now.AddDays(Convert.ToDouble(sendDate.Text));
 
             my.Close();
             

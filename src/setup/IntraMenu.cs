@@ -198,27 +198,25 @@ namespace norvevik.setup
             // At either end the move is ignored; for example, index 0 with direction -1 gives -1.
             if (num < 0 || num >= lb.Items.Count)
                 return;
-            object selectedItem = lb.SelectedItem;
-            lb.Items.Remove(selectedItem);
+            // The hidden twin moves first, by index, so the selection events raised below always
+            // find both lists in the same order.
+            int old = lb.SelectedIndex;
+            object selectedItem = r.Items[old];
+            r.Items.RemoveAt(old);
+            r.Items.Insert(num, selectedItem);
+            selectedItem = lb.SelectedItem;
+            lb.Items.RemoveAt(old);
             lb.Items.Insert(num, selectedItem);
             // Selecting here raises the list's SelectedIndexChanged handler, which sets the twin
-            // list's index.
+            // list's index and reloads the moved row into the editor.
             lb.SetSelected(num, true);
-            if (r.SelectedItem == null || r.SelectedIndex < 0)
-                return;
-            num = r.SelectedIndex + direction;
-            if (num < 0 || num >= r.Items.Count)
-                return;
-            selectedItem = r.SelectedItem;
-            r.Items.Remove(selectedItem);
-            r.Items.Insert(num, selectedItem);
             r.SetSelected(num, true);
             this.my.Open();
-            // One update per list item, numbering the sort column 0 to Count-1 in list order;
-            // three items get 0, 1 and 2.
-            for (int index = 0; index < lb.Items.Count; ++index)
+            // One update per row number in the hidden list, numbering the sort column 0 to
+            // Count-1 in list order; three items get 0, 1 and 2.
+            for (int index = 0; index < r.Items.Count; ++index)
             {
-                this.sql = "update menu_" + table + " set " + table + "_sort = '" + index.ToString() + "' where " + table + "_num = '" + lb.Items[index].ToString() + "'";
+                this.sql = "update menu_" + table + " set " + table + "_sort = '" + index.ToString() + "' where " + table + "_num = '" + r.Items[index].ToString() + "'";
                 this.my.ExecuteNonQuery(this.sql);
             }
             this.my.Close();
