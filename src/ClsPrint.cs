@@ -31,6 +31,19 @@ namespace norvevik
             dlg.Document = doc;
             dlg.Width = 900;
             dlg.Height = 700;
+            // Mono's preview leaves its Print button without work and its own preview controller on
+            // the document; the button prints to the default printer here.
+            foreach (Control c in dlg.Controls)
+            {
+                ToolBar bar = c as ToolBar;
+                if (bar == null) continue;
+                bar.ButtonClick += delegate (object sender, ToolBarButtonClickEventArgs e)
+                {
+                    if (bar.Buttons.IndexOf(e.Button) != 0) return;
+                    doc.PrintController = new StandardPrintController();
+                    doc.Print();
+                };
+            }
             dlg.ShowDialog();
         }
 
