@@ -190,8 +190,8 @@ namespace norvevik.Biz
 			for (int i = 0; i < listViewAll.Items.Count; i++)
 			{
 				// Column 2 fills {Name} and column 6 (p_time on the reservation tab) fills {Time}.
-				// One other placeholder takes the clinic number from txt_tel and another is removed. The result goes into column
-				// 4, which smsSend reads.
+				// One other placeholder takes the clinic number from txt_tel and another is removed.
+				// The result goes into column 4, which smsSend reads.
 				listViewAll.Items[i].SubItems[4].Text = txtCon1.Text.Replace("{Name}", listViewAll.Items[i].SubItems[2].Text).Replace("{전화번호}", txt_tel.Text).Replace("{병원}", "").Replace("{Time}", listViewAll.Items[i].SubItems[6].Text);
 			}
 		}
