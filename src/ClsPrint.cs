@@ -50,7 +50,15 @@ namespace norvevik
         private void doc_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            Rectangle m = e.MarginBounds;
+            // On paper Mono puts text in the wrong place, or leaves it out, in the default unit
+            // (hundredths of an inch, as the margins are), so paper is drawn in points.
+            float unit = 1;
+            if (!doc.PrintController.IsPreview)
+            {
+                g.PageUnit = GraphicsUnit.Point;
+                unit = 0.72f;
+            }
+            RectangleF m = new RectangleF(e.MarginBounds.X * unit, e.MarginBounds.Y * unit, e.MarginBounds.Width * unit, e.MarginBounds.Height * unit);
             Font font = grid.DefaultCellStyle.Font ?? grid.Font;
             using (Font bold = new Font(font, FontStyle.Bold))
             {
