@@ -82,11 +82,9 @@ namespace norvevik
             my.Close();
         }
 
-        // Members whose name holds the text or whose chart number is the text.
         private void btnFind_Click(object sender, EventArgs e)
         {
-            lib.ListViewSet(lvMember, "select m_num, m_cnum, concat(m_name,' ',m_name2), m_cel from member where m_name like @name or m_cnum = @cnum order by m_name",
-                new MySqlParameter("@name", "%" + txtFind.Text + "%"), new MySqlParameter("@cnum", txtFind.Text));
+            lib.findMember(lvMember, txtFind.Text);
         }
 
         private void lvMember_SelectedIndexChanged(object sender, EventArgs e)

@@ -63,6 +63,14 @@ namespace norvevik
             my.Close();
         }
 
+        // Members whose name holds the text or whose chart number is the text: number, chart
+        // number, name, phone.
+        public void findMember(ListView lv, string text)
+        {
+            ListViewSet(lv, "select m_num, m_cnum, concat(m_name,' ',m_name2), m_cel from member where m_name like @name or m_cnum = @cnum order by m_name",
+                new MySqlParameter("@name", "%" + text + "%"), new MySqlParameter("@cnum", text));
+        }
+
         public void setCombo(ComboBox cb, string group)
         {
             setList(cb, "select c_num, c_name from code where c_gu = @gu order by c_sort", new MySqlParameter("@gu", group));
