@@ -138,6 +138,8 @@ namespace norvevik
             if (e.ColumnIndex < 0) return;
             // Prima riga Tag colonna Escludere il click
             if (e.RowIndex < 0) return;
+            // The unlabelled bottom row is not a slot.
+            if (grid.Rows[e.RowIndex].HeaderCell.Value == null) return;
 
             //Ottieni il valore del tag della colonna selezionata e il valore del tag della cella selezionata
             //Quindi ottieni il valore.
@@ -190,11 +192,13 @@ namespace norvevik
         }
 
         //Seleziona il membro casuale prenotato senza aprire il popup della finestra
+        // Wired to CellMouseDown, which comes before the grid's MouseClick that opens the menu.
         private void grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             k = 1;
             if (e.RowIndex < 0) return;
             if (e.ColumnIndex < 0) return;
+            if (grid.Rows[e.RowIndex].HeaderCell.Value == null) return;
             GridCol = grid.Columns[e.ColumnIndex].ToolTipText.ToString();
             GridRow = grid.Rows[e.RowIndex].HeaderCell.Value.ToString();
             GridSize = grid.Columns[e.ColumnIndex].Tag.ToString();
@@ -202,6 +206,12 @@ namespace norvevik
             if (grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag != null)
             {
                 getAstData(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(),grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag.ToString());
+            }
+            else
+            {
+                MyName = "";
+                MyNo = "";
+                MySeq = "";
             }
         }
 
@@ -228,7 +238,8 @@ namespace norvevik
                 tmp += "|" + dr["a_mem"].ToString(); 
                 tmp += "|" + dr["a_seq"].ToString();
                 tmp += "|" + dr["a_check"].ToString(); 
-                tmp += "|" + dr["a_memo"].ToString(); 
+                // The memo's line breaks and '|' would split the record, so they are flattened.
+                tmp += "|" + dr["a_memo"].ToString().Replace("\r", "").Replace('\n', ' ').Replace('|', '/');
                 tmp += "|" + dr["a_color"].ToString(); 
                 tmp += "|" + dr["a_term"].ToString(); 
                 tmp += "|" + dr["m_name"].ToString(); 
@@ -265,10 +276,11 @@ namespace norvevik
                 // RowCount - 1 skips the unlabelled last row.
                 for (j = 0; j < grid.RowCount - 1; j++)
                 {
-                    // Every cell is reset to its time label and white first, so a slot whose
-                    // booking was moved away shows empty after a refresh.
+                    // Every cell is reset to its time label, white and no tooltip first, so a
+                    // slot whose booking was moved away shows empty after a refresh.
                     grid.Rows[j].Cells[i].Value = grid.Rows[j].HeaderCell.Value;
                     grid.Rows[j].Cells[i].Style.BackColor = Color.White;
+                    grid.Rows[j].Cells[i].ToolTipText = "";
 
                     for (k = 0; k < tmpArr.Length; k++)
                     {
@@ -297,8 +309,8 @@ namespace norvevik
                                 default: tmpcolor = Color.MistyRose; break;
                             }
                             grid.Rows[j].Cells[i].Style.BackColor = tmpcolor;
+                            grid.Rows[j].Cells[i].ToolTipText = tmpArr[k];
                         }
-                        grid.Rows[j].Cells[i].ToolTipText = tmpArr[k];
                     }
                 }
             }

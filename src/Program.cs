@@ -59,6 +59,8 @@ else
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new Login());
+                // Keeps the mutex from being collected, which would free the name, while Login runs.
+                GC.KeepAlive(mutex);
             }
 
         }

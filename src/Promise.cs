@@ -297,6 +297,7 @@ namespace norvevik
 
         }
 
+        // Wired to CellMouseDown, which comes before the grid's MouseClick that opens the menu.
         private void grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             k = 1;
@@ -312,6 +313,13 @@ namespace norvevik
             if (grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag != null)
             {
                 getPromiseData(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag.ToString());
+            }
+            else
+            {
+                MyName = "";
+                MyNo = "";
+                MySeq = "";
+                MyCno = "";
             }
         }
 
@@ -350,8 +358,8 @@ namespace norvevik
                 ListViewItem aa = new ListViewItem();
                 aa.Text = dr["c_name"].ToString();
                 aa.Tag = dr["c_num"].ToString();
-                // An item is checked when its code followed by a comma appears in the saved list.
-                if (tmpgwa.IndexOf(aa.Tag.ToString() + ",") >= 0)
+                // An item is checked when its code appears as a whole entry in the saved list.
+                if (("," + tmpgwa).IndexOf("," + aa.Tag.ToString() + ",") >= 0)
                 {
                     aa.Checked = true;
                 }
@@ -486,9 +494,9 @@ namespace norvevik
                 if (dr["m_num"].ToString() != "")
                 {
                     // Each booking becomes one '|'-separated record; any '|' inside a value is
-                    // turned into '/' so field positions stay fixed. Positions: 0 p_time, 5 p_dr,
-                    // 6 p_size, 11 p_color, 12 p_seq, 13 m_name, 14 m_cnum, 15 p_stat, 16 m_num,
-                    // 17 p_gu.
+                    // turned into '/', and the memo's line breaks into spaces, so records and
+                    // field positions stay fixed. Positions: 0 p_time, 5 p_dr, 6 p_size,
+                    // 11 p_color, 12 p_seq, 13 m_name, 14 m_cnum, 15 p_stat, 16 m_num, 17 p_gu.
                     _data = _data + dr["p_time"].ToString();
                     _data = _data + "|" + dr["p_ymd"].ToString().Replace("|", "/");
                     _data = _data + "|" + dr["p_mem"].ToString().Replace("|", "/");
@@ -498,7 +506,7 @@ namespace norvevik
                     _data = _data + "|" + dr["p_size"].ToString().Replace("|", "/");
                     _data = _data + "|" + dr["u_name"].ToString().Replace("|", "/");
                     _data = _data + "|" + dr["p_code"].ToString().Replace("|", "/");
-                    _data = _data + "|" + dr["p_memo"].ToString().Replace("|", "/");
+                    _data = _data + "|" + dr["p_memo"].ToString().Replace("|", "/").Replace("\r", "").Replace('\n', ' ');
                     _data = _data + "|" + dr["p_check"].ToString().Replace("|", "/");
                     _data = _data + "|" + dr["p_color"].ToString().Replace("|", "/");
                     _data = _data + "|" + dr["p_seq"].ToString().Replace("|", "/");
@@ -521,7 +529,9 @@ namespace norvevik
                 {
                     grid.Rows[j].Cells[i].Value = grid.Rows[j].HeaderCell.Value;
                     grid.Rows[j].Cells[i].Style.BackColor = Color.White;
-                    for (k = 0; k < myStr.Length; k++)
+                    grid.Rows[j].Cells[i].ToolTipText = "";
+                    // A local k, so the timer's idle count in the field k is left alone.
+                    for (int k = 0; k < myStr.Length; k++)
                     {
                         string[] _str = myStr[k].Split('|');
                         // A booking lands where its time equals the row header, its p_dr equals
@@ -557,9 +567,8 @@ namespace norvevik
                             {
                                 if (_str[11] != "#ffffff") grid.Rows[j].Cells[i].Style.BackColor = ColorTranslator.FromHtml(_str[11]);
                             }
-                            
+                            grid.Rows[j].Cells[i].ToolTipText = myStr[k];
                         }
-                        grid.Rows[j].Cells[i].ToolTipText = myStr[k];
                     }
                 }
             }
@@ -657,9 +666,8 @@ namespace norvevik
             this.grid.TabIndex = 41;
             this.grid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grid_CellContentClick_1);
             this.grid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grid_CellDoubleClick);
-            this.grid.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grid_CellMouseClick);
+            this.grid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grid_CellMouseClick);
             this.grid.MouseClick += new System.Windows.Forms.MouseEventHandler(this.grid_MouseClick);
-            this.grid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.grid_MouseClick);
             // 
             // saveFileDialog1
             // 

@@ -25,21 +25,21 @@ namespace norvevik
                 string filePath = Application.StartupPath + "\\version_check.ini";
                 if (File.Exists(filePath))
                 {
-                    FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-                    StreamReader sr = new StreamReader(fs);
-
-                    updateServerAddress = sr.ReadLine().Trim();
-                    versionInfoFileName = sr.ReadLine().Trim();
-                    sr.Close();
-                    fs.Close();
+                    StreamReader sr;
+                    // The readers close the file and the download even when a line is missing.
+                    using (sr = new StreamReader(new FileStream(filePath, FileMode.Open, FileAccess.Read)))
+                    {
+                        updateServerAddress = sr.ReadLine().Trim();
+                        versionInfoFileName = sr.ReadLine().Trim();
+                    }
 
                     Stream stream = webClient.OpenRead(new Uri(updateServerAddress + "/" + versionInfoFileName));
 
                     if (stream != null)
                     {
-                        sr = new StreamReader(stream);
-                        Version newVer = new Version(sr.ReadLine());
-                        sr.Close();
+                        Version newVer;
+                        using (sr = new StreamReader(stream))
+                            newVer = new Version(sr.ReadLine());
 #if DEBUG
                         Debug.WriteLine("newVer:" + newVer.CompareTo(currentVer).ToString());
 #endif

@@ -145,10 +145,10 @@ namespace norvevik
 
             string cursor;
 
-            // ExecuteScalar yields null when the query returns no rows, so the sequence starts at
-            // "1". A DBNull result, such as MAX over an empty table, passes this check and becomes
-            // an empty string.
-            if (MyExecuteScalar(sql) == null)
+            // ExecuteScalar yields null when the query returns no rows, and DBNull for a NULL
+            // value such as MAX over an empty table; either way the sequence starts at "1".
+            object first = MyExecuteScalar(sql);
+            if (first == null || first is DBNull)
             {
                 cursor = "1";
             }

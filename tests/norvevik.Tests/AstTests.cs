@@ -48,12 +48,16 @@ namespace norvevik.Tests
             Assert.Equal("Lee Jun(1002)\nLaser/Peel/Mask\ndry skin\n1", grid.Rows[2].Cells[0].Value);
             Assert.Equal("1,2", Db.Rows("select al_codes from aesthetic_list").Rows[0][0]);
 
-            UI.ClickCell(board, grid, 0, 2);
-            UI.CellMenu(board, grid, "Cut");
-            UI.ClickCell(board, grid, 1, 4);
-            UI.CellMenu(board, grid, "Paste");
+            // Right-clicks alone, as a user does: the menu acts on the cell clicked.
+            UI.RightClick(grid, 0, 2, "Cut");
+            UI.RightClick(grid, 1, 4, "Paste");
             Assert.Equal("11:00", grid.Rows[2].Cells[0].Value);
             Assert.Equal("Lee Jun(1002)\nLaser/Peel/Mask\ndry skin\n1", grid.Rows[4].Cells[1].Value);
+
+            // After a booked cell, an empty one holds no booking to cut.
+            UI.Press(grid, 1, 4, MouseButtons.Left);
+            UI.RightClick(grid, 0, 0, "Cut");
+            Assert.Equal("", board._cp_no);
         }
 
         [Fact]
@@ -82,6 +86,22 @@ namespace norvevik.Tests
             AstWin win = UI.OpenCell<AstWin>(board, grid, 0, 0);
             Assert.Single(UI.AnswerDialogs(() => UI.Click(win, "btnSave_Click")));
             Assert.Empty(Db.Rows("select * from aesthetic").Rows);
+        }
+
+        [Fact]
+        public void BottomRowWithoutTimeOpensNothing()
+        {
+            Open();
+            UI.Call(board, "grid_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, grid.RowCount - 1));
+            Assert.Empty(board.OwnedForms);
+        }
+
+        [Fact]
+        public void MemoWithLineBreakKeepsItsBookingWhole()
+        {
+            Db.Exec("insert into aesthetic (a_ymd, a_time, a_manager, a_mem, a_seq, a_code, a_memo) values ('" + Db.Day(0) + "', '10:00', '1', 1, 1, '1', 'dry\r\nskin')");
+            Open();
+            Assert.Equal("Lee Jun(1002)\nPeel\ndry skin\n1", grid.Rows[0].Cells[0].Value);
         }
 
         [Fact]

@@ -48,10 +48,9 @@ namespace norvevik.Tests
             Assert.Equal(Color.LightYellow, grid.Rows[2].Cells[1].Style.BackColor);
             Assert.Equal("Total : 1", UI.Get<Label>(board, "lblTotal").Text);
 
-            UI.ClickCell(board, grid, 1, 2);
-            UI.CellMenu(board, grid, "Cut");
-            UI.ClickCell(board, grid, 2, 6);
-            UI.CellMenu(board, grid, "Paste");
+            // Right-clicks alone, as a user does: the menu acts on the cell clicked.
+            UI.RightClick(grid, 1, 2, "Cut");
+            UI.RightClick(grid, 2, 6, "Paste");
             Assert.Equal("11:00", grid.Rows[2].Cells[1].Value);
             Assert.StartsWith("Kim [First] (1001)", grid.Rows[6].Cells[2].Value.ToString());
             Assert.Equal("13:00|2|1", Db.Rows("select concat(p_time, '|', p_dr, '|', p_size) from promises").Rows[0][0]);
@@ -84,6 +83,20 @@ namespace norvevik.Tests
             Assert.Single(UI.AnswerDialogs(() => UI.Click(win, "btnSave_Click")));
             Assert.Empty(Db.Rows("select * from promises").Rows);
             Assert.False(win.IsDisposed);
+
+            // A member's first sequence is 1 also where MAX over no rows gives NULL.
+            mysql my = new mysql();
+            my.Open();
+            Assert.Equal("1", my.getSeq("select max(p_seq) from promises"));
+            my.Close();
+        }
+
+        [Fact]
+        public void MemoWithLineBreakKeepsItsBookingWhole()
+        {
+            Db.Exec("insert into promises (p_ymd, p_time, p_mem, p_dr, p_size, p_seq, p_stat, p_memo) values ('" + Db.Day(0) + "', '10:00', 1, '1', '1', 1, '0', 'left\r\ncheek')");
+            Open();
+            Assert.Equal("Kim [] (1001)\n1\n\nleft cheek\nAdmin", grid.Rows[0].Cells[0].Value);
         }
 
         [Fact]

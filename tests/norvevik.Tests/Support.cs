@@ -90,7 +90,7 @@ namespace norvevik.Tests
 
         // Runs act; meanwhile onTick runs on the UI thread every 100 ms until it returns true.
         // Mono's modal loops (menus, dialogs) run no test timers but do run BeginInvoke.
-        static void WhileRunning(Func<bool> onTick, Action act)
+        public static void WhileRunning(Func<bool> onTick, Action act)
         {
             bool done = false;
             Control ui = new Control();
@@ -110,22 +110,25 @@ namespace norvevik.Tests
             }
         }
 
-        // Opens a context menu and picks the item with the given text.
+        // Opens a context menu and picks the item with the given text; a further menu that open
+        // shows is closed.
         public static void ChooseFromMenu(Control source, string text, Action open)
         {
+            bool chosen = false;
             WhileRunning(delegate
             {
                 object tracker = typeof(Control).GetProperty("ActiveTracker", Any).GetValue(source.FindForm());
                 if (tracker == null) return false;
                 Menu menu = (Menu)tracker.GetType().GetField("TopMenu", Any).GetValue(tracker);
                 tracker.GetType().GetMethod("Deactivate", Any).Invoke(tracker, null);
-                menu.MenuItems.Cast<MenuItem>().Single(item => item.Text == text).PerformClick();
-                return true;
+                if (!chosen) menu.MenuItems.Cast<MenuItem>().Single(item => item.Text == text).PerformClick();
+                chosen = true;
+                return false;
             }, open);
         }
 
         // Runs act and accepts every modal dialog it opens (a message box's OK, a file dialog's
-        // Save); returns the dialogs' titles.
+        // Save); returns a message box's text, or another dialog's type name.
         public static List<string> AnswerDialogs(Action act)
         {
             List<string> seen = new List<string>();
@@ -133,7 +136,8 @@ namespace norvevik.Tests
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    seen.Add(dialog.GetType().Name);
+                    FieldInfo message = dialog.GetType().GetField("msgbox_text", Any);
+                    seen.Add(message != null ? (string)message.GetValue(dialog) : dialog.GetType().Name);
                     if (dialog.AcceptButton != null) dialog.AcceptButton.PerformClick();
                     else dialog.Close();
                 }
@@ -151,6 +155,23 @@ namespace norvevik.Tests
         {
             Call(board, "grid_CellDoubleClick", grid, new DataGridViewCellEventArgs(col, row));
             return (T)board.OwnedForms.Last();
+        }
+
+        // Presses and releases a mouse button over a cell through the grid's own message handling,
+        // so its events come in the order a user's click raises them.
+        public static void Press(DataGridView grid, int col, int row, MouseButtons button)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(col, row, false);
+            IntPtr at = (IntPtr)((cell.Y + 5) << 16 | (cell.X + 5));
+            int down = button == MouseButtons.Right ? 0x204 : 0x201;
+            Call(grid, "WndProc", Message.Create(grid.Handle, down, (IntPtr)(button == MouseButtons.Right ? 2 : 1), at));
+            Call(grid, "WndProc", Message.Create(grid.Handle, down + 1, IntPtr.Zero, at));
+        }
+
+        // Right-clicks a cell as a user does and picks a menu item.
+        public static void RightClick(DataGridView grid, int col, int row, string item)
+        {
+            ChooseFromMenu(grid, item, () => Press(grid, col, row, MouseButtons.Right));
         }
 
         // Right-clicks the board's grid and picks a menu item.
