@@ -7,7 +7,7 @@ export MONO_IOMAP=all
 
 setup() {
     local need=""
-    for pkg in mono-complete xvfb xauth mariadb-server gcc cups printer-driver-cups-pdf; do
+    for pkg in mono-complete xvfb xauth mariadb-server gcc cups printer-driver-cups-pdf openssl; do
         dpkg -s "$pkg" >/dev/null 2>&1 || need="$need $pkg"
     done
     if [ -n "$need" ]; then
@@ -20,6 +20,12 @@ setup() {
     if ! mariadb -e "use norvevik" 2>/dev/null; then
         mariadb -e "create database norvevik" && mariadb norvevik < src/schema.sql
     fi
+    # The SMS gateway stand-in's HTTPS certificate, made once and trusted by Mono.
+    if [ ! -f stubs/smsgateway/cert.pem ]; then
+        openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=127.0.0.1 -addext subjectAltName=IP:127.0.0.1 \
+            -keyout stubs/smsgateway/key.pem -out stubs/smsgateway/cert.pem 2>/dev/null
+    fi
+    cert-sync --quiet --user stubs/smsgateway/cert.pem
     # Printer stand-in: CUPS with a PDF printer (files land in ~/PDF or /var/spool/cups-pdf).
     pgrep -x cupsd >/dev/null || cupsd
     if ! lpstat -p PDF >/dev/null 2>&1; then

@@ -86,7 +86,7 @@ namespace norvevik.Biz
                 {
                     string strParam = BuildSendParam(strMsg, listView1.Items[i].Text);
 
-                    lib.HttpPost("http://" + smsserver+"/sms.aspx", strParam);
+                    lib.HttpPost("https://" + smsserver+"/sms.aspx", strParam);
                 }
             }
         }
@@ -95,24 +95,25 @@ namespace norvevik.Biz
         public void PostAsync()
         {
             string text = tMsg.Text;
-            // CRLF becomes a literal \n so the text stays valid inside the JSON string.
-            text = text.Replace("\r\n", "\\n");
+            // Backslashes and quotes are escaped and CRLF becomes a literal \n, so the text stays
+            // valid inside the JSON string.
+            text = text.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r\n", "\\n");
 
             string strParam = "{\"text\":\"" + text + " #param#\",\"port\":[2,3],";
             strParam += "\"param\":[";
             string strMobile = "";
-            int j = 0;
+            int j = 0, sent = 0;
             for (j = 0; j < listView1.Items.Count; j++)
             {
                 if (listView1.Items[j].Checked)
                 {
                     strMobile = listView1.Items[j].Text;
                     strParam += @"{""number"":""" + strMobile + @""",""text_param"":[""Sir""],""user_id"":"+j.ToString()+"},";
-
+                    sent++;
 
                 }
             }
-            if(j > 0)
+            if(sent > 0)
             {
                 // Drops the comma left after the last recipient entry.
                 strParam = strParam.Substring(0, strParam.Length - 1);
@@ -124,7 +125,7 @@ namespace norvevik.Biz
                 return;
             }
 
-            WebRequest webRequest = WebRequest.Create(smsserver + "/api/send_sms");
+            WebRequest webRequest = WebRequest.Create("https://" + smsserver + "/api/send_sms");
             webRequest.ContentType = "application/json";
             webRequest.Method = "POST";
             webRequest.Credentials = new NetworkCredential("admin", "admin");
@@ -134,18 +135,18 @@ namespace norvevik.Biz
 
             string result = Convert.ToBase64String(data);
 
-            Stream reqStream = webRequest.GetRequestStream();
-            reqStream.Write(data, 0, data.Length);
-            reqStream.Flush();
-            reqStream.Close();
+            using (Stream reqStream = webRequest.GetRequestStream())
+            {
+                reqStream.Write(data, 0, data.Length);
+            }
 
-            WebResponse webResponse = webRequest.GetResponse();
+            using (WebResponse webResponse = webRequest.GetResponse())
             using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
             {
                 result = reader.ReadToEnd();
             }
             Debug.Print(result);
-            MessageBox.Show(j.ToString() + " Send");
+            MessageBox.Show(sent.ToString() + " Send");
             return;
 
         }
@@ -210,11 +211,12 @@ namespace norvevik.Biz
             {
                 dateTimePicker1.Value = DateTime.Now.AddDays(Convert.ToDouble(sendDate.Text));
             }
+            string before = nowTime.Text;
             nowTime.Text = DateTime.Now.ToString("HH:mm:ss");
 
-            // With a 1000 ms interval, this exact-second match fires only if a tick lands inside
-            // that second.
-            if (DateTime.Now.ToString("HH:mm:ss").Equals(sendTime.Text.ToString()))
+            // The send time is reached when it lies after the previous tick's time and not after
+            // this one's, so a tick that comes a second late does not skip it.
+            if (before != "" && string.CompareOrdinal(before, sendTime.Text) < 0 && string.CompareOrdinal(nowTime.Text, sendTime.Text) >= 0)
             {
                 // Held off so no further tick starts a run while appointments load and messages
                 // post.
@@ -274,7 +276,7 @@ namespace norvevik.Biz
                     strMobile = listView1.Items[i].Text;
                     strMsg = listView1.Items[i].SubItems[1].Text;
                     string strParam = BuildSendParam(strMsg, strMobile);
-                    lib.HttpPost("http://" + smsserver+"/sms.aspx", strParam);
+                    lib.HttpPost("https://" + smsserver+"/sms.aspx", strParam);
             }
         }
 

@@ -414,7 +414,7 @@ namespace norvevik.Biz
 					}
 					// Each value is percent-escaped so that '&' or '=' in the message cannot split
 					// the form fields. An empty sendtime is sent with the request.
-					text2 = lib.HttpPost("http://" + smsserver + "/sms.aspx", "action=send&userid=" + Uri.EscapeDataString(smsid) + "&account=" + Uri.EscapeDataString(smsacc) + "&password=" + Uri.EscapeDataString(smspw) + "&content=" + Uri.EscapeDataString(text) + "&mobile=" + Uri.EscapeDataString(senddata) + "&sendtime=");
+					text2 = lib.HttpPost("https://" + smsserver + "/sms.aspx", "action=send&userid=" + Uri.EscapeDataString(smsid) + "&account=" + Uri.EscapeDataString(smsacc) + "&password=" + Uri.EscapeDataString(smspw) + "&content=" + Uri.EscapeDataString(text) + "&mobile=" + Uri.EscapeDataString(senddata) + "&sendtime=");
 					listBox1.Items.Add(text2);
 					num++;
 					lab.Text = num.ToString() + " Sending...";
@@ -422,7 +422,7 @@ namespace norvevik.Biz
 					listview.RedrawItems(count, count, invalidateOnly: false);
 					listview.Items[count].EnsureVisible();
 					// Waits 500 ms between posts. The UI keeps handling input during the wait, so
-					// other handlers can run in the middle of a send.
+					// btnSend_Click turns Search and Send off while this runs.
 					Delay(500);
 				}
 				count++;
@@ -439,19 +439,28 @@ namespace norvevik.Biz
 		{
 			// Sends the same overage request as getCount but reads the payinfo node, so each
 			// refresh makes two calls.
-			txtAuth.Text = lib.HttpPost("http://" + smsserver + "/sms.aspx", "action=overage&userid=" + Uri.EscapeDataString(smsid) + "&account=" + Uri.EscapeDataString(smsacc) + "&password=" + Uri.EscapeDataString(smspw));
+			txtAuth.Text = lib.HttpPost("https://" + smsserver + "/sms.aspx", "action=overage&userid=" + Uri.EscapeDataString(smsid) + "&account=" + Uri.EscapeDataString(smsacc) + "&password=" + Uri.EscapeDataString(smspw));
 			txtAuth.Text = XmlNodeRead(txtAuth.Text, "payinfo");
 		}
 
 		private void getCount()
 		{
-			txtMoney.Text = lib.HttpPost("http://" + smsserver + "/sms.aspx", "action=overage&userid=" + Uri.EscapeDataString(smsid) + "&account=" + Uri.EscapeDataString(smsacc) + "&password=" + Uri.EscapeDataString(smspw));
+			txtMoney.Text = lib.HttpPost("https://" + smsserver + "/sms.aspx", "action=overage&userid=" + Uri.EscapeDataString(smsid) + "&account=" + Uri.EscapeDataString(smsacc) + "&password=" + Uri.EscapeDataString(smspw));
 			txtMoney.Text = XmlNodeRead(txtMoney.Text, "overage");
 		}
 
 		private void btnSend_Click(object sender, EventArgs e)
 		{
-			smsSend(listViewAll, lblListItemCount);
+			// Search and Send are off while the batch runs, as its pauses let clicks through.
+			btnSearch.Enabled = btnSend.Enabled = false;
+			try
+			{
+				smsSend(listViewAll, lblListItemCount);
+			}
+			finally
+			{
+				btnSearch.Enabled = btnSend.Enabled = true;
+			}
 		}
 
 		private string XmlNodeRead(string xmlString, string nodeName)
@@ -460,12 +469,13 @@ namespace norvevik.Biz
 			XmlDocument xmlDocument = new XmlDocument();
 			// A null resolver keeps LoadXml from fetching external DTDs or entities.
 			xmlDocument.XmlResolver = null;
-			xmlDocument.LoadXml(xmlString.Replace("\\", "").Replace("\\n", ""));
-			// Only the root element can match. If the root is not returnsms, the result stays "".
+			xmlDocument.LoadXml(xmlString.Replace("\\n", "").Replace("\\", ""));
+			// Only the root element can match. If the root is not returnsms, or it lacks the node
+			// (an error reply), the result stays "".
 			XmlNodeList xmlNodeList = xmlDocument.SelectNodes("/returnsms");
 			foreach (XmlNode item in xmlNodeList)
 			{
-				result = item[nodeName].InnerText;
+				result = item[nodeName]?.InnerText ?? "";
 			}
 			return result;
 		}

@@ -7,10 +7,11 @@ It answers the two interfaces norvevik's Biz/Sms.cs and Biz/Sms2.cs call:
   POST /api/send_sms   JSON {"text": "... #param#", "param": [{"number", "text_param"}]}, HTTP basic
                        credentials admin/admin; one message per param entry
 Every message sent is appended to the log file as one JSON line {"mobile", "content"}.
+It speaks HTTPS with cert.pem and key.pem beside it, which run.sh makes and has Mono trust.
 
   python3 smsgateway.py --port 8766 --userid admin --account admin --password admin --balance 100 --log sent.jsonl
 """
-import argparse, base64, json, threading
+import argparse, base64, json, os, ssl, threading
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs
 
@@ -91,7 +92,12 @@ def main():
     parser.add_argument('--payinfo', default='prepaid')
     parser.add_argument('--log', required=True)
     args = parser.parse_args()
-    ThreadingHTTPServer(('127.0.0.1', args.port), Handler).serve_forever()
+    server = ThreadingHTTPServer(('127.0.0.1', args.port), Handler)
+    here = os.path.dirname(os.path.abspath(__file__))
+    tls = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+    tls.load_cert_chain(os.path.join(here, 'cert.pem'), os.path.join(here, 'key.pem'))
+    server.socket = tls.wrap_socket(server.socket, server_side=True)
+    server.serve_forever()
 
 
 if __name__ == '__main__':

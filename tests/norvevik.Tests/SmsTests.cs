@@ -67,15 +67,30 @@ namespace norvevik.Tests
         }
 
         [Fact]
-        public void PostAsyncSendsOneMessagePerNumberThroughTheJsonApi()
+        public void ScheduledSendRunsWhenATickComesLate()
         {
-            Db.Exec("update config set smsserver = 'http://127.0.0.1:" + gateway.Port + "'");
+            Biz.Sms sms = OpenSms();
+            UI.Get<TextBox>(sms, "nowTime").Text = DateTime.Now.AddSeconds(-2).ToString("HH:mm:ss");
+            UI.Get<TextBox>(sms, "sendTime").Text = DateTime.Now.AddSeconds(-1).ToString("HH:mm:ss");
+            UI.Click(sms, "timer1_Tick");
+            Assert.Equal(2, gateway.Sent().Count);
+        }
+
+        [Fact]
+        public void PostAsyncSendsOneMessagePerCheckedNumberThroughTheJsonApi()
+        {
             Biz.Sms sms = OpenSms();
             TypeNumber(sms, "0105");
             TypeNumber(sms, "0106");
+            TypeNumber(sms, "0107");
+            sms.listView1.Items[2].Checked = false;
             UI.Get<TextBox>(sms, "tMsg").Text = "Welcome";
-            Assert.Single(UI.AnswerDialogs(() => sms.PostAsync()));
+            Assert.Equal(new[] { "2 Send" }, UI.AnswerDialogs(() => sms.PostAsync()));
             Assert.Equal(new[] { "0105 Welcome Sir", "0106 Welcome Sir" }, gateway.Sent());
+
+            foreach (ListViewItem item in sms.listView1.Items) item.Checked = false;
+            Assert.Equal(new[] { "" }, UI.AnswerDialogs(() => sms.PostAsync()));
+            Assert.Equal(2, gateway.Sent().Count);
         }
 
         [Fact]
@@ -96,6 +111,34 @@ namespace norvevik.Tests
             Assert.Equal(new[] { "0101 【示例店】Kim at 11:00", "0102 【示例店】Lee at 14:30" }, gateway.Sent());
             Assert.Equal(2, UI.Get<ListBox>(sms2, "listBox1").Items.Count);
             Assert.Equal("8", UI.Get<TextBox>(sms2, "txtMoney").Text);
+        }
+
+        [Fact]
+        public void Sms2SendCannotBeStartedAgainWhileItRuns()
+        {
+            Biz.Sms2 sms2 = new Biz.Sms2();
+            sms2.Show();
+            UI.Get<TabControl>(sms2, "tabControl1").SelectedIndex = 1;
+            UI.Get<DateTimePicker>(sms2, "PromiseYmd").Value = DateTime.Today.AddDays(1);
+            UI.Click(sms2, "btnSearch_Click");
+            UI.Get<CheckBox>(sms2, "checkBox2").Checked = true;
+            bool clicked = false;
+            UI.WhileRunning(delegate
+            {
+                if (!clicked) { clicked = true; UI.Get<Button>(sms2, "btnSend").PerformClick(); }
+                return true;
+            }, () => UI.Click(sms2, "btnSend_Click"));
+            Assert.Equal(2, gateway.Sent().Count);
+            Assert.True(UI.Get<Button>(sms2, "btnSend").Enabled);
+        }
+
+        [Fact]
+        public void Sms2LoadsWhenTheGatewayRefusesTheAccount()
+        {
+            Db.Exec("update config set sms_pw = 'wrong'");
+            Biz.Sms2 sms2 = new Biz.Sms2();
+            sms2.Show();
+            Assert.Equal("", UI.Get<TextBox>(sms2, "txtAuth").Text);
         }
 
         [Fact]
