@@ -20,9 +20,11 @@ setup() {
     if ! mariadb -e "use norvevik" 2>/dev/null; then
         mariadb -e "create database norvevik" && mariadb norvevik < src/schema.sql
     fi
-    # The SMS gateway stand-in's HTTPS certificate, made once and trusted by Mono.
+    # The SMS gateway stand-in's HTTPS certificate, made once and trusted by Mono. Its name is
+    # its own, as cert-sync drops a new certificate whose name an older one has.
     if [ ! -f stubs/smsgateway/cert.pem ]; then
-        openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=127.0.0.1 -addext subjectAltName=IP:127.0.0.1 \
+        openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/O=SMS gateway stand-in $(openssl rand -hex 4)/CN=127.0.0.1" \
+            -addext subjectAltName=IP:127.0.0.1 \
             -keyout stubs/smsgateway/key.pem -out stubs/smsgateway/cert.pem 2>/dev/null
     fi
     cert-sync --quiet --user stubs/smsgateway/cert.pem
