@@ -71,7 +71,7 @@ namespace norvevik
             this.grid.Size = new System.Drawing.Size(981, 511);
             this.grid.TabIndex = 46;
             this.grid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grid_CellDoubleClick);
-            this.grid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grid_CellMouseClick);
+            this.grid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grid_CellMouseDown);
             this.grid.MouseClick += new System.Windows.Forms.MouseEventHandler(this.grid_MouseClick);
             //timer
             this.timer.Enabled = true;

@@ -192,8 +192,8 @@ namespace norvevik
         }
 
         //Seleziona il membro casuale prenotato senza aprire il popup della finestra
-        // Wired to CellMouseDown, which comes before the grid's MouseClick that opens the menu.
-        private void grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        // CellMouseDown comes before the grid's MouseClick that opens the menu.
+        private void grid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             k = 1;
             if (e.RowIndex < 0) return;

@@ -297,8 +297,8 @@ namespace norvevik
 
         }
 
-        // Wired to CellMouseDown, which comes before the grid's MouseClick that opens the menu.
-        private void grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        // CellMouseDown comes before the grid's MouseClick that opens the menu.
+        private void grid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             k = 1;
             if (e.RowIndex < 0) return;
@@ -666,7 +666,7 @@ namespace norvevik
             this.grid.TabIndex = 41;
             this.grid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grid_CellContentClick_1);
             this.grid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.grid_CellDoubleClick);
-            this.grid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grid_CellMouseClick);
+            this.grid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.grid_CellMouseDown);
             this.grid.MouseClick += new System.Windows.Forms.MouseEventHandler(this.grid_MouseClick);
             // 
             // saveFileDialog1

@@ -148,7 +148,7 @@ namespace norvevik.Tests
 
         public static void ClickCell(Form board, DataGridView grid, int col, int row)
         {
-            Call(board, "grid_CellMouseClick", grid, new DataGridViewCellMouseEventArgs(col, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+            Call(board, "grid_CellMouseDown", grid, new DataGridViewCellMouseEventArgs(col, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
         }
 
         public static T OpenCell<T>(Form board, DataGridView grid, int col, int row) where T : Form
