@@ -412,15 +412,15 @@ namespace norvevik
         }
 
         //Ogni 60 secondi esegue loadAst ()
-        double Jumsu = 1;
+        double seconds = 1;
         private void timer_Tick(object sender, EventArgs e)
         {
             // The timer ticks every 1000 ms, so counting from 1 past 60 reloads about once a
             // minute.
-            Jumsu++;
-            if (Jumsu > 60)
+            seconds++;
+            if (seconds > 60)
             {
-                Jumsu = 1;
+                seconds = 1;
                 loadAst();
             }
         }

@@ -222,14 +222,14 @@ namespace norvevik.Biz
                 // post.
                 timer1.Enabled = false;
 
-                getResolve();
+                getReservations();
                 button3_Click(null, null);
                 timer1.Enabled = true;
             }
 
         }
 
-        private void getResolve()
+        private void getReservations()
         {
             my.Open();
             // Only members with a non-empty m_cel are picked, and the date is passed as
@@ -309,7 +309,7 @@ namespace norvevik.Biz
         
         private void loadPromise_Click(object sender, EventArgs e)
         {
-            getResolve();
+            getReservations();
         }
 
         protected override void Dispose(bool disposing)

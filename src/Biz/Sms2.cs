@@ -253,21 +253,21 @@ namespace norvevik.Biz
 				{
 					where = "and ymd between '" + disSymd.Value.ToString("yyyy-MM-dd") + "' and '" + disEymd.Value.ToString("yyyy-MM-dd") + "'";
 				}
-				string text = "";
+				string ids = "";
 				for (int j = 0; j < listView1.Items.Count; j++)
 				{
 					if (listView1.Items[j].Checked)
 					{
-						text = text + "'" + listView1.Items[j].Text + "',";
+						ids = ids + "'" + listView1.Items[j].Text + "',";
 					}
 				}
-				if (text != "")
+				if (ids != "")
 				{
 					// '-1' closes the list after the trailing comma, for example ('3','7','-1').
 					// With nothing checked, no id filter is added.
-					text = " and dise_idx in (" + text + "'-1')";
+					ids = " and dise_idx in (" + ids + "'-1')";
 				}
-				sql = "select '', m_cnum, m_name, m_cel, '', '', '' from member where  m_cel <> '' and  m_num in (select a.mem from drug_idx a, dise_list b where a.idx = b.seq " + where + text + " group by a.mem);";
+				sql = "select '', m_cnum, m_name, m_cel, '', '', '' from member where  m_cel <> '' and  m_num in (select a.mem from drug_idx a, dise_list b where a.idx = b.seq " + where + ids + " group by a.mem);";
 			}
 			if (tabControl1.SelectedIndex == 4)
 			{
@@ -275,19 +275,19 @@ namespace norvevik.Biz
 				{
 					where = "and a.ymd between '" + drgSymd.Value.ToString("yyyy-MM-dd") + "' and '" + drgEymd.Value.ToString("yyyy-MM-dd") + "'";
 				}
-				string text2 = "";
+				string ids = "";
 				for (int k = 0; k < listView2.Items.Count; k++)
 				{
 					if (listView2.Items[k].Checked)
 					{
-						text2 = text2 + "'" + listView2.Items[k].Text + "',";
+						ids = ids + "'" + listView2.Items[k].Text + "',";
 					}
 				}
-				if (text2 != "")
+				if (ids != "")
 				{
-					text2 = " and drug_idx in (" + text2 + "'-1')";
+					ids = " and drug_idx in (" + ids + "'-1')";
 				}
-				sql = "select '', m_cnum, m_name, m_cel, '', '', '' from member where  m_cel <> '' and m_num in (select a.mem from drug_idx a, drug_list b where a.idx = b.seq " + where + text2 + " group by a.mem);";
+				sql = "select '', m_cnum, m_name, m_cel, '', '', '' from member where  m_cel <> '' and m_num in (select a.mem from drug_idx a, drug_list b where a.idx = b.seq " + where + ids + " group by a.mem);";
 				Debug.Print(sql);
 			}
 			if (tabControl1.SelectedIndex == 5)
@@ -296,21 +296,21 @@ namespace norvevik.Biz
 				{
 					where = "and l_ymd between '" + tkSymd.Value.ToString("yyyy-MM-dd") + "' and '" + tkEymd.Value.ToString("yyyy-MM-dd") + "'";
 				}
-				string text3 = "";
+				string ids = "";
 				for (int l = 0; l < listView3.Items.Count; l++)
 				{
 					if (listView3.Items[l].Checked)
 					{
-						text3 = text3 + "'" + listView3.Items[l].Text + "',";
+						ids = ids + "'" + listView3.Items[l].Text + "',";
 					}
 				}
-				if (text3 != "")
+				if (ids != "")
 				{
-					text3 = " and l_skin in (" + text3 + "'-1')";
+					ids = " and l_skin in (" + ids + "'-1')";
 				}
 				// Grouping by l_mem gives one row per member. The member columns come from
 				// subqueries in the same order as the other tabs.
-				sql = "select '', (select m_cnum from member where m_num = l_mem), (select m_name from member where m_num = l_mem), (select m_cel from member where m_num = l_mem), '', '', '' from jin_list where l_mem > 0 " + where + text3 + " group by l_mem";
+				sql = "select '', (select m_cnum from member where m_num = l_mem), (select m_name from member where m_num = l_mem), (select m_cel from member where m_num = l_mem), '', '', '' from jin_list where l_mem > 0 " + where + ids + " group by l_mem";
 			}
 			if (sql != "")
 			{
@@ -343,10 +343,10 @@ namespace norvevik.Biz
 
 		private void Sms2_Load(object sender, EventArgs e)
 		{
-			string text = "select * from config";
+			string query = "select * from config";
 			my.Open();
 			// If config has several rows, the last one wins.
-			foreach (DataRow row in my.FillData(text).Tables[0].Rows)
+			foreach (DataRow row in my.FillData(query).Tables[0].Rows)
 			{
 				txt_tel.Text = row["comptel"].ToString();
 				smsserver = row["smsserver"].ToString();
@@ -377,12 +377,12 @@ namespace norvevik.Biz
 			lib.setCombo(tAuth, "1");
 			lib.setCombo(tSex, "10");
 			lib.setUser(tManager, "u_set2");
-			text = "select idx, name from dise order by sort";
-			lib.ListViewSet(listView1, text);
-			text = "select idx, name from drug order by sort";
-			lib.ListViewSet(listView2, text);
-			text = "select s_num, s_name from scod order by s_sort";
-			lib.ListViewSet(listView3, text);
+			query = "select idx, name from dise order by sort";
+			lib.ListViewSet(listView1, query);
+			query = "select idx, name from drug order by sort";
+			lib.ListViewSet(listView2, query);
+			query = "select s_num, s_name from scod order by s_sort";
+			lib.ListViewSet(listView3, query);
 			getAuth();
 			getCount();
 		}
@@ -390,44 +390,43 @@ namespace norvevik.Biz
 		private void smsSend(ListView listview, Label lab)
 		{
 			Cursor.Current = Cursors.WaitCursor;
-			int count = 0;
-			int num = 0;
-			string senddata = "";
-			string text = "";
-			string text2 = "";
-			count = 0;
-			while (count < listview.Items.Count)
+			int i = 0;
+			int sent = 0;
+			string mobile = "";
+			string content = "";
+			string reply = "";
+			while (i < listview.Items.Count)
 			{
-				if (listview.Items[count].Checked)
+				if (listview.Items[i].Checked)
 				{
-					senddata = listview.Items[count].SubItems[3].Text;
-					text = listview.Items[count].SubItems[4].Text;
+					mobile = listview.Items[i].SubItems[3].Text;
+					content = listview.Items[i].SubItems[4].Text;
 					// A configured header is always prepended. Without one, the fixed bracketed
 					// prefix is added unless the text already starts with it.
 					if (smsheader != "")
 					{
-						text = smsheader + text;
+						content = smsheader + content;
 					}
-					else if (!text.StartsWith("【示例店】"))
+					else if (!content.StartsWith("【示例店】"))
 					{
-						text = "【示例店】" + text;
+						content = "【示例店】" + content;
 					}
 					// Each value is percent-escaped so that '&' or '=' in the message cannot split
 					// the form fields. An empty sendtime is sent with the request.
-					text2 = lib.HttpPost("https://" + smsserver + "/sms.aspx", "action=send&userid=" + Uri.EscapeDataString(smsid) + "&account=" + Uri.EscapeDataString(smsacc) + "&password=" + Uri.EscapeDataString(smspw) + "&content=" + Uri.EscapeDataString(text) + "&mobile=" + Uri.EscapeDataString(senddata) + "&sendtime=");
-					listBox1.Items.Add(text2);
-					num++;
-					lab.Text = num.ToString() + " Sending...";
+					reply = lib.HttpPost("https://" + smsserver + "/sms.aspx", "action=send&userid=" + Uri.EscapeDataString(smsid) + "&account=" + Uri.EscapeDataString(smsacc) + "&password=" + Uri.EscapeDataString(smspw) + "&content=" + Uri.EscapeDataString(content) + "&mobile=" + Uri.EscapeDataString(mobile) + "&sendtime=");
+					listBox1.Items.Add(reply);
+					sent++;
+					lab.Text = sent.ToString() + " Sending...";
 					lab.Refresh();
-					listview.RedrawItems(count, count, invalidateOnly: false);
-					listview.Items[count].EnsureVisible();
+					listview.RedrawItems(i, i, invalidateOnly: false);
+					listview.Items[i].EnsureVisible();
 					// Waits 500 ms between posts. The UI keeps handling input during the wait, so
 					// btnSend_Click turns Search and Send off while this runs.
 					Delay(500);
 				}
-				count++;
+				i++;
 			}
-			lab.Text = num + " Sended";
+			lab.Text = sent + " Sended";
 			lab.Refresh();
 			Cursor.Current = Cursors.Default;
 			// Credit is refreshed only after the whole loop finishes.

@@ -168,17 +168,17 @@ namespace norvevik.setup
         private void btnSend1_Click(object sender, EventArgs e)
         {
             // main_yn is stored as "on" or an empty string.
-            string text = "";
+            string yn = "";
             if (this.useM.Checked)
-                text = "on";
+                yn = "on";
             // An empty number means insert; otherwise the shown row is updated.
             if (this.lblNumM.Text == "")
             {
-                this.sql = "insert into menu_main(main_link, main_name_Korea, main_name_English, main_name_Chinese, main_name_Japan, main_name_Vietnam, main_yn) values('" + this.esc(this.tLinkM.Text) + "','" + this.esc(this.tkrM.Text) + "','" + this.esc(this.tEnM.Text) + "','" + this.esc(this.tChM.Text) + "','" + this.esc(this.tJpM.Text) + "','" + this.esc(this.tVnM.Text) + "','" + text + "')";
+                this.sql = "insert into menu_main(main_link, main_name_Korea, main_name_English, main_name_Chinese, main_name_Japan, main_name_Vietnam, main_yn) values('" + this.esc(this.tLinkM.Text) + "','" + this.esc(this.tkrM.Text) + "','" + this.esc(this.tEnM.Text) + "','" + this.esc(this.tChM.Text) + "','" + this.esc(this.tJpM.Text) + "','" + this.esc(this.tVnM.Text) + "','" + yn + "')";
             }
             else
             {
-                this.sql = "update menu_main set main_link = '" + this.esc(this.tLinkM.Text) + "', main_name_Korea = '" + this.esc(this.tkrM.Text) + "', main_name_English = '" + this.esc(this.tEnM.Text) + "', main_name_Chinese = '" + this.esc(this.tChM.Text) + "', main_name_Japan = '" + this.esc(this.tJpM.Text) + "', main_name_Vietnam = '" + this.esc(this.tVnM.Text) + "', main_yn = '" + text + "' where main_num = '" + this.lblNumM.Text + "'";
+                this.sql = "update menu_main set main_link = '" + this.esc(this.tLinkM.Text) + "', main_name_Korea = '" + this.esc(this.tkrM.Text) + "', main_name_English = '" + this.esc(this.tEnM.Text) + "', main_name_Chinese = '" + this.esc(this.tChM.Text) + "', main_name_Japan = '" + this.esc(this.tJpM.Text) + "', main_name_Vietnam = '" + this.esc(this.tVnM.Text) + "', main_yn = '" + yn + "' where main_num = '" + this.lblNumM.Text + "'";
             }
             this.my.Open();
             this.my.ExecuteNonQuery(this.sql);
@@ -190,33 +190,33 @@ namespace norvevik.setup
         /// Moves the selected item one step (direction -1 or 1) in both parallel lists, then writes
         /// the sort column from the new order.
         /// </summary>
-        public void MoveItem(int direction, ListBox lb, ListBox r, string table)
+        public void MoveItem(int direction, ListBox lb, ListBox hid, string table)
         {
             if (lb.SelectedItem == null || lb.SelectedIndex < 0)
                 return;
-            int num = lb.SelectedIndex + direction;
+            int newIndex = lb.SelectedIndex + direction;
             // At either end the move is ignored; for example, index 0 with direction -1 gives -1.
-            if (num < 0 || num >= lb.Items.Count)
+            if (newIndex < 0 || newIndex >= lb.Items.Count)
                 return;
             // The hidden twin moves first, by index, so the selection events raised below always
             // find both lists in the same order.
             int old = lb.SelectedIndex;
-            object selectedItem = r.Items[old];
-            r.Items.RemoveAt(old);
-            r.Items.Insert(num, selectedItem);
+            object selectedItem = hid.Items[old];
+            hid.Items.RemoveAt(old);
+            hid.Items.Insert(newIndex, selectedItem);
             selectedItem = lb.SelectedItem;
             lb.Items.RemoveAt(old);
-            lb.Items.Insert(num, selectedItem);
+            lb.Items.Insert(newIndex, selectedItem);
             // Selecting here raises the list's SelectedIndexChanged handler, which sets the twin
             // list's index and reloads the moved row into the editor.
-            lb.SetSelected(num, true);
-            r.SetSelected(num, true);
+            lb.SetSelected(newIndex, true);
+            hid.SetSelected(newIndex, true);
             this.my.Open();
             // One update per row number in the hidden list, numbering the sort column 0 to
             // Count-1 in list order; three items get 0, 1 and 2.
-            for (int index = 0; index < r.Items.Count; ++index)
+            for (int index = 0; index < hid.Items.Count; ++index)
             {
-                this.sql = "update menu_" + table + " set " + table + "_sort = '" + index.ToString() + "' where " + table + "_num = '" + r.Items[index].ToString() + "'";
+                this.sql = "update menu_" + table + " set " + table + "_sort = '" + index.ToString() + "' where " + table + "_num = '" + hid.Items[index].ToString() + "'";
                 this.my.ExecuteNonQuery(this.sql);
             }
             this.my.Close();
@@ -291,22 +291,22 @@ namespace norvevik.setup
 
         private void btnSend2_Click(object sender, EventArgs e)
         {
-            string text = "";
+            string yn = "";
             // sub_type is only ever written as "bbs" or "calendar".
-            string text2 = "bbs";
+            string type = "bbs";
             if (this.useS.Checked)
-                text = "on";
+                yn = "on";
             if (this.tTypeCalendar.Checked)
-                text2 = "calendar";
+                type = "calendar";
 
             if (this.lblNumS.Text == "")
             {
                 // A new submenu is attached to the main menu whose number is in lblNumM.
-                this.sql = "insert into menu_sub(sub_link, sub_yn, sub_name_Korea, sub_name_English, sub_name_Chinese, sub_name_Japan, sub_name_Vietnam, sub_main, sub_type) values('" + this.esc(this.tLinkS.Text) + "','" + text + "','" + this.esc(this.tKrS.Text) + "','" + this.esc(this.tEnS.Text) + "','" + this.esc(this.tCnS.Text) + "','" + this.esc(this.tJpS.Text) + "','" + this.esc(this.tVnS.Text) + "','" + this.lblNumM.Text + "','" + text2 + "')";
+                this.sql = "insert into menu_sub(sub_link, sub_yn, sub_name_Korea, sub_name_English, sub_name_Chinese, sub_name_Japan, sub_name_Vietnam, sub_main, sub_type) values('" + this.esc(this.tLinkS.Text) + "','" + yn + "','" + this.esc(this.tKrS.Text) + "','" + this.esc(this.tEnS.Text) + "','" + this.esc(this.tCnS.Text) + "','" + this.esc(this.tJpS.Text) + "','" + this.esc(this.tVnS.Text) + "','" + this.lblNumM.Text + "','" + type + "')";
             }
             else
             {
-                this.sql = "update menu_sub set sub_link = '" + this.esc(this.tLinkS.Text) + "', sub_yn = '" + text + "', sub_name_Korea = '" + this.esc(this.tKrS.Text) + "', sub_name_English = '" + this.esc(this.tEnS.Text) + "', sub_name_Chinese = '" + this.esc(this.tCnS.Text) + "', sub_name_Japan = '" + this.esc(this.tJpS.Text) + "', sub_name_Vietnam = '" + this.esc(this.tVnS.Text) + "', sub_type = '" + text2 + "' where sub_num = '" + this.lblNumS.Text + "'";
+                this.sql = "update menu_sub set sub_link = '" + this.esc(this.tLinkS.Text) + "', sub_yn = '" + yn + "', sub_name_Korea = '" + this.esc(this.tKrS.Text) + "', sub_name_English = '" + this.esc(this.tEnS.Text) + "', sub_name_Chinese = '" + this.esc(this.tCnS.Text) + "', sub_name_Japan = '" + this.esc(this.tJpS.Text) + "', sub_name_Vietnam = '" + this.esc(this.tVnS.Text) + "', sub_type = '" + type + "' where sub_num = '" + this.lblNumS.Text + "'";
             }
             this.my.Open();
             this.my.ExecuteNonQuery(this.sql);

@@ -60,7 +60,7 @@ namespace norvevik.Tests
         public void ScheduledSendFillsTheTemplateForEachReservationOfTheTargetDay()
         {
             Biz.Sms sms = OpenSms();
-            UI.Call(sms, "getResolve");
+            UI.Call(sms, "getReservations");
             UI.Click(sms, "button3_Click");
             string day = DateTime.Today.AddDays(1).ToShortDateString();
             Assert.Equal(new[] { "0101 Kim, your reservation is on " + day + " at 11:00.", "0102 Lee, your reservation is on " + day + " at 14:30." }, gateway.Sent());
