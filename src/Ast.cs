@@ -117,7 +117,7 @@ namespace norvevik
                 {
                     try
                     {
-                        grid.Columns[k].Width = Int32.Parse(gw[k].ToString().Replace(",", "").Replace(" ", ""));
+                        grid.Columns[k].Width = Int32.Parse(gw[k].Replace(",", "").Replace(" ", ""));
                     }
                     catch { }
                 }
@@ -143,7 +143,7 @@ namespace norvevik
 
             //Ottieni il valore del tag della colonna selezionata e il valore del tag della cella selezionata
             //Quindi ottieni il valore.
-            GridCol = grid.Columns[e.ColumnIndex].ToolTipText.ToString();
+            GridCol = grid.Columns[e.ColumnIndex].ToolTipText;
             GridRow = grid.Rows[e.RowIndex].HeaderCell.Value.ToString();
             // This is the column index from Tag, which paste stores as a_term.
             GridSize = grid.Columns[e.ColumnIndex].Tag.ToString();
@@ -186,7 +186,7 @@ namespace norvevik
                 // parsed from the text.
                 MyNo = num;
                 // The fourth line of the cell text is the a_seq placed there by loadAst.
-                MySeq = a[3].ToString();
+                MySeq = a[3];
                 Debug.Print(GridCol + "/" + GridRow + "/" + GridSize + "/" + MyName + "/" + MyNo + "/" + MySeq);
             }
         }
@@ -199,7 +199,7 @@ namespace norvevik
             if (e.RowIndex < 0) return;
             if (e.ColumnIndex < 0) return;
             if (grid.Rows[e.RowIndex].HeaderCell.Value == null) return;
-            GridCol = grid.Columns[e.ColumnIndex].ToolTipText.ToString();
+            GridCol = grid.Columns[e.ColumnIndex].ToolTipText;
             GridRow = grid.Rows[e.RowIndex].HeaderCell.Value.ToString();
             GridSize = grid.Columns[e.ColumnIndex].Tag.ToString();
 
@@ -288,17 +288,17 @@ namespace norvevik
                         // A booking lands in a cell only when a_time equals the row label exactly
                         // ("HH:mm", e.g. "10:30") and a_manager equals the column's u_no. A time
                         // stored in any other form, or off the slot step, never appears.
-                        if (tmpArr2[0].ToString().Equals(grid.Rows[j].HeaderCell.Value.ToString()) &&
-                            tmpArr2[1].ToString().Equals(grid.Columns[i].ToolTipText))
+                        if (tmpArr2[0].Equals(grid.Rows[j].HeaderCell.Value.ToString()) &&
+                            tmpArr2[1].Equals(grid.Columns[i].ToolTipText))
                         {
                             // The cell text is four lines: name(card no.), treatments, memo, then
                             // a_seq. getAstData reads a_seq as the fourth line and the name as the
                             // text before "(", so keep this order and these separators.
-                            grid.Rows[j].Cells[i].Value = tmpArr2[8].ToString() + "(" + tmpArr2[10] + ")\n"
+                            grid.Rows[j].Cells[i].Value = tmpArr2[8] + "(" + tmpArr2[10] + ")\n"
                                 + tmpArr2[9] + "\n" + tmpArr2[5] + "\n" + tmpArr2[3];
                             // A non-null Tag (the client a_mem) is how the click handlers tell a
                             // booked cell.
-                            grid.Rows[j].Cells[i].Tag = tmpArr2[2].ToString();
+                            grid.Rows[j].Cells[i].Tag = tmpArr2[2];
 
 
                             // Checked bookings ("on") are cyan. Every other value, including

@@ -34,7 +34,7 @@ namespace norvevik
 
                     // Shown when elevation fails, including when the user declines the prompt; the
                     // program then ends without opening the login window.
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
 
                 }
             }

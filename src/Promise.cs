@@ -68,7 +68,7 @@ namespace norvevik
             // Rows without a time header (the trailing row) are not slots.
             if (grid.Rows[e.RowIndex].HeaderCell.Value == null) return;
 
-		    GridCol = grid.Columns[e.ColumnIndex].ToolTipText.ToString();
+		    GridCol = grid.Columns[e.ColumnIndex].ToolTipText;
 		    GridRow = grid.Rows[e.RowIndex].HeaderCell.Value.ToString();
 		    GridSize = grid.Columns[e.ColumnIndex].Tag.ToString();
 
@@ -117,7 +117,7 @@ namespace norvevik
                 MyCno = MyCno.Substring(0,MyCno.IndexOf(")"));
                 MyCno = MyCno.Replace(")","");
                 MyNo = num;
-                MySeq = tmp[1].ToString();
+                MySeq = tmp[1];
 
                 Debug.Print(GridCol+"/"+GridRow+"/"+GridSize+"/"+MyName+"/"+MyNo+"/"+MySeq);
             }
@@ -306,7 +306,7 @@ namespace norvevik
             if (grid.Rows[e.RowIndex].HeaderCell.Value == null) return;
 
 
-            GridCol = grid.Columns[e.ColumnIndex].ToolTipText.ToString();
+            GridCol = grid.Columns[e.ColumnIndex].ToolTipText;
             GridRow = grid.Rows[e.RowIndex].HeaderCell.Value.ToString();
             GridSize = grid.Columns[e.ColumnIndex].Tag.ToString();
 
@@ -347,7 +347,7 @@ namespace norvevik
             this.Text = rm.GetString("frmPromiseTitiel", ci); 
 
             ymd = dateTimePicker1.Value.ToString("yyyy-MM-dd");
-            gwa = myini.iniRead("userinfo", "gwa").ToString();
+            gwa = myini.iniRead("userinfo", "gwa");
 
             my.Open();
             sql = "select c_num, c_name from code where c_gu = '21' and c_yn = 'on' order by c_sort";
@@ -388,7 +388,7 @@ namespace norvevik
                 {
                     try
                     {
-                        grid.Columns[i1].Width = int.Parse(words[i1].ToString().Replace(",", "").Replace(" ", ""));
+                        grid.Columns[i1].Width = int.Parse(words[i1].Replace(",", "").Replace(" ", ""));
                     }
                     catch { }
                 }
@@ -539,9 +539,9 @@ namespace norvevik
                         // column's bed number (Tag). The trailing newline leaves an empty last
                         // record; the first test fails on it, so fields past [0] are never read
                         // there.
-                        if (_str[0].ToString().Equals(grid.Rows[j].HeaderCell.Value.ToString()) && _str[5].ToString().Equals(grid.Columns[i].ToolTipText) && _str[6].ToString().Equals(grid.Columns[i].Tag.ToString()))
+                        if (_str[0].Equals(grid.Rows[j].HeaderCell.Value.ToString()) && _str[5].Equals(grid.Columns[i].ToolTipText) && _str[6].Equals(grid.Columns[i].Tag.ToString()))
                         {
-                            grid.Rows[j].Cells[i].Value = _str[13].ToString() + " [" + _str[17] + "] (" + _str[14] + ")\n" + _str[12] + "\n" + _str[8] + "\n" + _str[9] + "\n" + _str[7];
+                            grid.Rows[j].Cells[i].Value = _str[13] + " [" + _str[17] + "] (" + _str[14] + ")\n" + _str[12] + "\n" + _str[8] + "\n" + _str[9] + "\n" + _str[7];
                             grid.Rows[j].Cells[i].Tag = _str[16];
                             // p_stat 0, 1 and 2 get their own colours; any other value gets
                             // MistyRose.

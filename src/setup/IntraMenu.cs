@@ -105,7 +105,7 @@ namespace norvevik.setup
             foreach (DataRow dataRow in this.my.FillData(this.sql).Tables[0].Rows)
             {
                 this.main.Items.Add(dataRow[("main_name_" + this.lang)]);
-                this.mainHid.Items.Add((object)dataRow["main_num"].ToString());
+                this.mainHid.Items.Add(dataRow["main_num"].ToString());
             }
             this.my.Close();
         }
@@ -318,7 +318,7 @@ namespace norvevik.setup
         {
             // Clears the submenu editor and its number, so the next submenu Send inserts unless a
             // submenu is selected.
-            this.btnNew2_Click((object)null, (EventArgs)null);
+            this.btnNew2_Click(null, null);
             this.sub.Items.Clear();
             this.subHid.Items.Clear();
             this.my.Open();
@@ -326,7 +326,7 @@ namespace norvevik.setup
             foreach (DataRow dataRow in this.my.FillData(this.sql).Tables[0].Rows)
             {
                 this.sub.Items.Add(dataRow[("sub_name_" + this.lang)]);
-                this.subHid.Items.Add((object)dataRow["sub_num"].ToString());
+                this.subHid.Items.Add(dataRow["sub_num"].ToString());
             }
             this.my.Close();
         }
@@ -396,28 +396,28 @@ namespace norvevik.setup
             this.sub.TabIndex = 1;
             this.sub.SelectedIndexChanged += new EventHandler(this.sub_SelectedIndexChanged);
             this.panel1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
-            this.panel1.Controls.Add((Control)this.tTypeCalendar);
-            this.panel1.Controls.Add((Control)this.tTypeBBS);
-            this.panel1.Controls.Add((Control)this.label12);
-            this.panel1.Controls.Add((Control)this.useS);
-            this.panel1.Controls.Add((Control)this.label11);
-            this.panel1.Controls.Add((Control)this.tLinkS);
-            this.panel1.Controls.Add((Control)this.lblNumS);
-            this.panel1.Controls.Add((Control)this.label5);
-            this.panel1.Controls.Add((Control)this.tVnS);
-            this.panel1.Controls.Add((Control)this.label6);
-            this.panel1.Controls.Add((Control)this.tJpS);
-            this.panel1.Controls.Add((Control)this.label7);
-            this.panel1.Controls.Add((Control)this.tCnS);
-            this.panel1.Controls.Add((Control)this.label8);
-            this.panel1.Controls.Add((Control)this.tEnS);
-            this.panel1.Controls.Add((Control)this.label9);
-            this.panel1.Controls.Add((Control)this.tKrS);
-            this.panel1.Controls.Add((Control)this.sub);
-            this.panel1.Controls.Add((Control)this.btnDown2);
-            this.panel1.Controls.Add((Control)this.btnUp2);
-            this.panel1.Controls.Add((Control)this.btnSend2);
-            this.panel1.Controls.Add((Control)this.btnNew2);
+            this.panel1.Controls.Add(this.tTypeCalendar);
+            this.panel1.Controls.Add(this.tTypeBBS);
+            this.panel1.Controls.Add(this.label12);
+            this.panel1.Controls.Add(this.useS);
+            this.panel1.Controls.Add(this.label11);
+            this.panel1.Controls.Add(this.tLinkS);
+            this.panel1.Controls.Add(this.lblNumS);
+            this.panel1.Controls.Add(this.label5);
+            this.panel1.Controls.Add(this.tVnS);
+            this.panel1.Controls.Add(this.label6);
+            this.panel1.Controls.Add(this.tJpS);
+            this.panel1.Controls.Add(this.label7);
+            this.panel1.Controls.Add(this.tCnS);
+            this.panel1.Controls.Add(this.label8);
+            this.panel1.Controls.Add(this.tEnS);
+            this.panel1.Controls.Add(this.label9);
+            this.panel1.Controls.Add(this.tKrS);
+            this.panel1.Controls.Add(this.sub);
+            this.panel1.Controls.Add(this.btnDown2);
+            this.panel1.Controls.Add(this.btnUp2);
+            this.panel1.Controls.Add(this.btnSend2);
+            this.panel1.Controls.Add(this.btnNew2);
             this.panel1.Location = new System.Drawing.Point(399, 2);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(428, 425);
@@ -674,28 +674,28 @@ namespace norvevik.setup
             this.AutoScaleDimensions = new System.Drawing.SizeF(7f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(836, 436);
-            this.Controls.Add((Control)this.useM);
-            this.Controls.Add((Control)this.label10);
-            this.Controls.Add((Control)this.tLinkM);
-            this.Controls.Add((Control)this.lblNumM);
-            this.Controls.Add((Control)this.label4);
-            this.Controls.Add((Control)this.tVnM);
-            this.Controls.Add((Control)this.label3);
-            this.Controls.Add((Control)this.tJpM);
-            this.Controls.Add((Control)this.label2);
-            this.Controls.Add((Control)this.tChM);
-            this.Controls.Add((Control)this.label1);
-            this.Controls.Add((Control)this.tEnM);
-            this.Controls.Add((Control)this.panel1);
-            this.Controls.Add((Control)this.btnDown1);
-            this.Controls.Add((Control)this.btnUp1);
-            this.Controls.Add((Control)this.subHid);
-            this.Controls.Add((Control)this.mainHid);
-            this.Controls.Add((Control)this.lblName1);
-            this.Controls.Add((Control)this.btnSend1);
-            this.Controls.Add((Control)this.tkrM);
-            this.Controls.Add((Control)this.btnNew1);
-            this.Controls.Add((Control)this.main);
+            this.Controls.Add(this.useM);
+            this.Controls.Add(this.label10);
+            this.Controls.Add(this.tLinkM);
+            this.Controls.Add(this.lblNumM);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.tVnM);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.tJpM);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.tChM);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.tEnM);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.btnDown1);
+            this.Controls.Add(this.btnUp1);
+            this.Controls.Add(this.subHid);
+            this.Controls.Add(this.mainHid);
+            this.Controls.Add(this.lblName1);
+            this.Controls.Add(this.btnSend1);
+            this.Controls.Add(this.tkrM);
+            this.Controls.Add(this.btnNew1);
+            this.Controls.Add(this.main);
             this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             this.Name = "IntraMenu";
             this.Text = "인트라넷 메뉴수정";
