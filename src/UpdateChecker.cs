@@ -50,8 +50,6 @@ namespace norvevik
                 }
                 else
                 {
-                    FileStream fs = File.Create(filePath);
-                    fs.Close();
                     File.WriteAllText(filePath, "http://updates.example/update/\r\nnorvevik_version.txt");
                 }
             }

@@ -107,8 +107,7 @@ namespace norvevik
             cmd = new MySqlCommand(strCmd, con);
             using (MySqlDataReader wDataReader = cmd.ExecuteReader())
             {
-                var hasRows = wDataReader.HasRows;
-                if (hasRows == true)
+                if (wDataReader.HasRows)
                 {
                     // Returns only 1 or 0 (whether any row exists), not the number of rows.
                     return 1;

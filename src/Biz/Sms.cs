@@ -133,7 +133,7 @@ namespace norvevik.Biz
 
             byte[] data = Encoding.GetEncoding("UTF-8").GetBytes(strParam);
 
-            string result = Convert.ToBase64String(data);
+            string result;
 
             using (Stream reqStream = webRequest.GetRequestStream())
             {

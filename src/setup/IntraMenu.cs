@@ -20,7 +20,6 @@ namespace norvevik.setup
         mysql my = new mysql();
         Lib lib = new Lib();
         ini myini = new ini();
-        Lib lbl = new Lib();
         CultureInfo ci;
         string sql;
         /// <summary>
