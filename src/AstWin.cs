@@ -19,6 +19,8 @@ namespace norvevik
         Ast owner;
         string memNo = "";
         string seq = "";
+        // The slot the window shows; the board's current cell may move on before Save.
+        string ymd, time, manager, term;
 
         private Label lblSlot;
         private Label lblMember;
@@ -49,14 +51,18 @@ namespace norvevik
             owner = (Ast)this.Owner;
             memNo = owner.MyNo;
             seq = owner.MySeq;
+            ymd = owner.dateTimePicker1.Value.ToString("yyyy-MM-dd");
+            time = owner.GridRow;
+            manager = owner.GridCol;
+            term = owner.GridSize;
             lib.setCombo(cboCode, TreatmentGroup);
             lib.ListViewSet(lvCodes, "select c_name, c_num from code where c_gu = @gu order by c_sort", new MySqlParameter("@gu", TreatmentGroup));
 
             my.Open();
             sql = "select u_name from user where u_no = @manager";
-            foreach (DataRow dr in my.FillData(sql, new MySqlParameter("@manager", owner.GridCol)).Tables[0].Rows)
+            foreach (DataRow dr in my.FillData(sql, new MySqlParameter("@manager", manager)).Tables[0].Rows)
             {
-                lblSlot.Text = owner.dateTimePicker1.Value.ToString("yyyy-MM-dd") + "  " + owner.GridRow + "  " + dr["u_name"];
+                lblSlot.Text = ymd + "  " + time + "  " + dr["u_name"];
             }
             // A booked slot opens with its booking; the member is then fixed.
             if (memNo != "")
@@ -103,10 +109,10 @@ namespace norvevik
                 codes += (codes == "" ? "" : ",") + item.SubItems[1].Text;
             }
             return new MySqlParameter[] {
-                new MySqlParameter("@ymd", owner.dateTimePicker1.Value.ToString("yyyy-MM-dd")),
-                new MySqlParameter("@time", owner.GridRow),
-                new MySqlParameter("@manager", owner.GridCol),
-                new MySqlParameter("@term", owner.GridSize),
+                new MySqlParameter("@ymd", ymd),
+                new MySqlParameter("@time", time),
+                new MySqlParameter("@manager", manager),
+                new MySqlParameter("@term", term),
                 new MySqlParameter("@mem", memNo),
                 new MySqlParameter("@seq", seq),
                 new MySqlParameter("@code", cboCode.SelectedValue ?? ""),

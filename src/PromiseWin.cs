@@ -17,6 +17,8 @@ namespace norvevik
         Promise owner;
         string memNo = "";
         string seq = "";
+        // The slot the window shows; the board's current cell may move on before Save.
+        string ymd, time, room, size;
 
         private Label lblSlot;
         private Label lblMember;
@@ -54,14 +56,18 @@ namespace norvevik
             owner = (Promise)this.Owner;
             memNo = owner.MyNo;
             seq = owner.MySeq;
+            ymd = owner.dateTimePicker1.Value.ToString("yyyy-MM-dd");
+            time = owner.GridRow;
+            room = owner.GridCol;
+            size = owner.GridSize;
             lib.setUser(cboManager, "u_set2");
             cboStat.SelectedIndex = 0;
 
             my.Open();
             sql = "select r_name from room where r_num = @dr";
-            foreach (DataRow dr in my.FillData(sql, new MySqlParameter("@dr", owner.GridCol)).Tables[0].Rows)
+            foreach (DataRow dr in my.FillData(sql, new MySqlParameter("@dr", room)).Tables[0].Rows)
             {
-                lblSlot.Text = owner.dateTimePicker1.Value.ToString("yyyy-MM-dd") + "  " + owner.GridRow + "  " + dr["r_name"] + " (" + owner.GridSize + ")";
+                lblSlot.Text = ymd + "  " + time + "  " + dr["r_name"] + " (" + size + ")";
             }
             // A booked slot opens with its reservation; the member is then fixed.
             if (memNo != "")
@@ -106,11 +112,11 @@ namespace norvevik
         private MySqlParameter[] Params()
         {
             return new MySqlParameter[] {
-                new MySqlParameter("@ymd", owner.dateTimePicker1.Value.ToString("yyyy-MM-dd")),
-                new MySqlParameter("@time", owner.GridRow),
+                new MySqlParameter("@ymd", ymd),
+                new MySqlParameter("@time", time),
                 new MySqlParameter("@mem", memNo),
-                new MySqlParameter("@dr", owner.GridCol),
-                new MySqlParameter("@size", owner.GridSize),
+                new MySqlParameter("@dr", room),
+                new MySqlParameter("@size", size),
                 new MySqlParameter("@gu", txtGu.Text),
                 new MySqlParameter("@code", txtCode.Text),
                 new MySqlParameter("@memo", txtMemo.Text),

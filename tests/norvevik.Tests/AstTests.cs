@@ -35,6 +35,8 @@ namespace norvevik.Tests
         {
             Open();
             AstWin win = UI.OpenCell<AstWin>(board, grid, 0, 2);
+            // A click on another cell while the window is open leaves its slot as shown.
+            UI.Press(grid, 1, 4, MouseButtons.Left);
             UI.Get<TextBox>(win, "txtFind").Text = "1002";
             UI.Click(win, "btnFind_Click");
             UI.Get<ListView>(win, "lvMember").Items[0].Selected = true;

@@ -35,6 +35,8 @@ namespace norvevik.Tests
         {
             Open();
             PromiseWin win = UI.OpenCell<PromiseWin>(board, grid, 1, 2);
+            // A click on another cell while the window is open leaves its slot as shown.
+            UI.Press(grid, 2, 6, MouseButtons.Left);
             UI.Get<TextBox>(win, "txtFind").Text = "Kim";
             UI.Click(win, "btnFind_Click");
             UI.Get<ListView>(win, "lvMember").Items[0].Selected = true;
